@@ -42,9 +42,9 @@ namespace UrbanDeadMap
       mapX = 320;
       mapY = 320;
       mapScale = 1;
-      InitializeComponent();
       InitMap();
       InitDrawingObjects();
+      InitializeComponent();
     }
 
 	private void InitMap()
