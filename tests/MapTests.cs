@@ -1,0 +1,124 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace UrbanDeadMap.Tests
+{
+  /// <summary>
+  /// Drives UrbanDeadForm as Program creates it, reading its view from its private state and
+  /// its back buffer, which is what the window paints.
+  /// </summary>
+  public class MapTests
+  {
+    class MapForm : UrbanDeadForm
+    {
+      public MapForm() { Show(); }
+
+      public object Field(string name)
+      {
+        return typeof(UrbanDeadForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
+      }
+
+      public float X { get { return (float)Field("mapX"); } }
+      public float Y { get { return (float)Field("mapY"); } }
+      public float MapScale { get { return (float)Field("mapScale"); } }
+      public Bitmap Buffer { get { return (Bitmap)Field("backBuff"); } }
+
+      public void Drag(MouseButtons button, int x0, int y0, int x1, int y1)
+      {
+        OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x0, y0, 0));
+        OnMouseDown(new MouseEventArgs(button, 1, x0, y0, 0));
+        OnMouseMove(new MouseEventArgs(button, 0, x1, y1, 0));
+        OnMouseUp(new MouseEventArgs(button, 1, x1, y1, 0));
+      }
+
+      public ToolStripItem Tool(string name)
+      {
+        return ((ToolStrip)Controls["toolStrip"]).Items[name];
+      }
+    }
+
+    static int Dark(Bitmap b, int x, int y, int w, int h)
+    {
+      int n = 0;
+      for (int i = x; i < x + w; i++)
+        for (int j = y; j < y + h; j++)
+          if (b.GetPixel(i, j).GetBrightness() < 0.4f) n++;
+      return n;
+    }
+
+    [Fact]
+    public void StartShowsDistrictGridCentredOnItsMiddle()
+    {
+      using (var form = new MapForm())
+      {
+        Assert.Equal("UrbanDead Map", form.Text);
+        Assert.Equal(new[] { 320f, 320f, 1f }, new[] { form.X, form.Y, form.MapScale });
+        int cx = form.ClientSize.Width / 2, cy = form.ClientSize.Height / 2;
+        // The name of district [5, 5] lies in the cell right and below the centre.
+        Assert.True(Dark(form.Buffer, cx + 12, cy + 28, 40, 8) > 0);
+        // The grid ends 320 pixels right of the centre.
+        Assert.True(Dark(form.Buffer, cx + 318, cy, 4, 1) > 0);
+        Assert.Equal(0, Dark(form.Buffer, cx + 325, 60, form.ClientSize.Width - cx - 325, cy));
+      }
+    }
+
+    [Fact]
+    public void LeftDragPansWithTheCursor()
+    {
+      using (var form = new MapForm())
+      {
+        form.Drag(MouseButtons.Left, 300, 300, 364, 332);
+        Assert.Equal(new[] { 256f, 288f, 1f }, new[] { form.X, form.Y, form.MapScale });
+      }
+    }
+
+    [Fact]
+    public void RightDragZoomsWithinBounds()
+    {
+      using (var form = new MapForm())
+      {
+        form.Drag(MouseButtons.Right, 300, 300, 300, 400);
+        Assert.Equal(Math.Pow(1.01, 100), form.MapScale, 3);
+        form.Drag(MouseButtons.Right, 300, 0, 300, 1000);
+        Assert.Equal(400f, form.MapScale);
+        form.Drag(MouseButtons.Right, 300, 2000, 300, 0);
+        Assert.Equal(0.25f, form.MapScale);
+        Assert.Equal(new[] { 320f, 320f }, new[] { form.X, form.Y });
+      }
+    }
+
+    [Fact]
+    public void ZoomButtonsScaleByOneAndAHalfWithinBounds()
+    {
+      using (var form = new MapForm())
+      {
+        form.Tool("cmdZoomIn").PerformClick();
+        Assert.Equal(1.5f, form.MapScale);
+        form.Tool("cmdZoomOut").PerformClick();
+        form.Tool("cmdZoomOut").PerformClick();
+        Assert.Equal(1 / 1.5, form.MapScale, 5);
+        for (int i = 0; i < 5; i++) form.Tool("cmdZoomOut").PerformClick();
+        Assert.Equal(0.25f, form.MapScale);
+        for (int i = 0; i < 20; i++) form.Tool("cmdZoomIn").PerformClick();
+        Assert.Equal(400f, form.MapScale);
+      }
+    }
+
+    [Fact]
+    public void ResizeRedrawsToTheNewClientSizeAndSkipsAZeroOne()
+    {
+      using (var form = new MapForm())
+      {
+        form.ClientSize = new Size(400, 300);
+        Assert.Equal(new Size(400, 300), form.Buffer.Size);
+        // The district boundary at world x 320 is now at the new centre.
+        Assert.True(Dark(form.Buffer, 199, 150, 3, 1) > 0);
+        form.ClientSize = new Size(400, 0);
+        Assert.Equal(new Size(400, 300), form.Buffer.Size);
+      }
+    }
+  }
+}
