@@ -560,6 +560,7 @@ namespace UrbanDeadMap
       // 
       this.jumpToBox.Name = "jumpToBox";
       this.jumpToBox.Size = new System.Drawing.Size(160, 25);
+      this.jumpToBox.TextBox.MinimumSize = new System.Drawing.Size(160, 0);
       this.jumpToBox.TextChanged += new System.EventHandler(this.jumpToBox_TextChanged);
       // 
       // UrbanDeadForm

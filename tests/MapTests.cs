@@ -49,13 +49,20 @@ namespace UrbanDeadMap.Tests
       return n;
     }
 
+    static void AssertView(MapForm form, float x, float y, float scale)
+    {
+      Assert.Equal(x, form.X, 4);
+      Assert.Equal(y, form.Y, 4);
+      Assert.Equal(scale, form.MapScale, 4);
+    }
+
     [Fact]
     public void StartShowsDistrictGridCentredOnItsMiddle()
     {
       using (var form = new MapForm())
       {
         Assert.Equal("UrbanDead Map", form.Text);
-        Assert.Equal(new[] { 320f, 320f, 1f }, new[] { form.X, form.Y, form.MapScale });
+        AssertView(form, 320f, 320f, 1f);
         int cx = form.ClientSize.Width / 2, cy = form.ClientSize.Height / 2;
         // The name of district [5, 5] lies in the cell right and below the centre.
         Assert.True(Dark(form.Buffer, cx + 12, cy + 28, 40, 8) > 0);
@@ -71,7 +78,7 @@ namespace UrbanDeadMap.Tests
       using (var form = new MapForm())
       {
         form.Drag(MouseButtons.Left, 300, 300, 364, 332);
-        Assert.Equal(new[] { 256f, 288f, 1f }, new[] { form.X, form.Y, form.MapScale });
+        AssertView(form, 256f, 288f, 1f);
       }
     }
 
@@ -85,8 +92,7 @@ namespace UrbanDeadMap.Tests
         form.Drag(MouseButtons.Right, 300, 0, 300, 1000);
         Assert.Equal(400f, form.MapScale);
         form.Drag(MouseButtons.Right, 300, 2000, 300, 0);
-        Assert.Equal(0.25f, form.MapScale);
-        Assert.Equal(new[] { 320f, 320f }, new[] { form.X, form.Y });
+        AssertView(form, 320, 320, 0.25f);
       }
     }
 
@@ -118,6 +124,24 @@ namespace UrbanDeadMap.Tests
         Assert.True(Dark(form.Buffer, 199, 150, 3, 1) > 0);
         form.ClientSize = new Size(400, 0);
         Assert.Equal(new Size(400, 300), form.Buffer.Size);
+      }
+    }
+
+    [Fact]
+    public void JumpToCentresTheFirstDistrictElseTheFirstBlock()
+    {
+      using (var form = new MapForm())
+      {
+        ToolStripItem box = form.Tool("jumpToBox");
+        Assert.Equal(160, box.Width);
+        box.Text = "district 4";
+        AssertView(form, 32f, 288f, 5f);
+        box.Text = "MARKET";
+        AssertView(form, 35.2f, 22.4f, 16f);
+        int cx = form.ClientSize.Width / 2, cy = form.ClientSize.Height / 2;
+        Assert.Equal(Color.FromArgb(192, 192, 192), form.Buffer.GetPixel(cx + 40, cy + 40));
+        box.Text = "nowhere";
+        AssertView(form, 35.2f, 22.4f, 16f);
       }
     }
   }
