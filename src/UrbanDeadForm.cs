@@ -29,6 +29,7 @@ namespace UrbanDeadMap
     private Font textFont2;
     private Graphics gTxt;
     private Graphics gTxt2;
+    private BlockCache blockCache;
     private StringFormat sf;
     private int lastX = 0; // используется для дрэга и зума
     private int lastY = 0; // используется для дрэга и зума
@@ -43,6 +44,7 @@ namespace UrbanDeadMap
       mapY = 320;
       mapScale = 1;
       InitMap();
+      blockCache = new BlockCache(blocks, 1);
       InitDrawingObjects();
       InitializeComponent();
     }
@@ -116,6 +118,7 @@ namespace UrbanDeadMap
         textFont2 = new Font(FontFamily.GenericSansSerif, resolution2 / 12.0f);
         gTxt2 = Graphics.FromImage(textBuffer2);
         gTxt2.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+        blockCache.setRes(resolution2, getBlocksAlpha());
 
         // Buffers are rebuilt only when the zoom has changed since the last build.
         oldZoom = mapScale;
@@ -214,13 +217,6 @@ namespace UrbanDeadMap
 					continue;
 				}
 
-				// The single shared buffer is cleared and re-rendered for every block before it is
-				// stamped.
-				gTxt2.Clear(Color.Transparent);
-        gTxt2.DrawString(blocks[j][i] +
-          "\n[" + j +
-          ", " + i + "]", textFont2, tcpBrush, rectangle, sf);
-
         //+===========================================================+
         if (blocks[j][i].Contains("Police"))
         {
@@ -247,10 +243,11 @@ namespace UrbanDeadMap
           g.FillRectangle(tcpBrushzoo, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
         }
         // 3.2 is half a block (6.4/2), so the text buffer is centred on the block.
-        g.DrawImageUnscaled(textBuffer2, (int)(actualBlock.Left + 3.2f * mapScale - resolution / 2), (int)(actualBlock.Top + 3.2f * mapScale - resolution / 2));
+        g.DrawImageUnscaled(blockCache.getBlock(i, j), (int)(actualBlock.Left + 3.2f * mapScale - resolution / 2), (int)(actualBlock.Top + 3.2f * mapScale - resolution / 2));
         g.DrawRectangle(pTcp, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
 			}
 		}
+      blockCache.clearUnused();
     }
 
     private void Redraw()

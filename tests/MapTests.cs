@@ -144,5 +144,55 @@ namespace UrbanDeadMap.Tests
         AssertView(form, 35.2f, 22.4f, 16f);
       }
     }
+
+    [Fact]
+    public void BlockLayerShowsKindColourAndCachedLabelFadingInFromScaleFour()
+    {
+      using (var form = new MapForm())
+      {
+        int cx = form.ClientSize.Width / 2, cy = form.ClientSize.Height / 2;
+        Color fire = Color.FromArgb(128, 128, 255);
+        form.Tool("jumpToBox").Text = "fire";
+        Assert.Equal(fire, form.Buffer.GetPixel(cx + 40, cy + 40));
+        // The cache's label of block [1, 3] is the one stamped at the centre of the window.
+        Bitmap label = ((BlockCache)form.Field("blockCache")).getBlock(3, 1);
+        int best = 0, ink = 0;
+        for (int dx = -1; dx <= 1; dx++)
+          for (int dy = -1; dy <= 1; dy++)
+          {
+            int hit = 0;
+            ink = 0;
+            for (int x = 0; x < label.Width; x++)
+              for (int y = 0; y < label.Height; y++)
+                if (label.GetPixel(x, y).A > 200)
+                {
+                  ink++;
+                  if (form.Buffer.GetPixel(cx - label.Width / 2 + x + dx, cy - label.Height / 2 + y + dy).GetBrightness() < 0.4f) hit++;
+                }
+            best = Math.Max(best, hit);
+          }
+        Assert.True(ink > 50 && best > ink * 9 / 10);
+        // At 16 / 1.5^3 = 4.74 the block is part faded in; below 4 it is not drawn.
+        for (int i = 0; i < 3; i++) form.Tool("cmdZoomOut").PerformClick();
+        Color faded = form.Buffer.GetPixel(cx + 12, cy + 12);
+        Assert.True(faded != fire && faded.B > faded.R + 20);
+        form.Tool("cmdZoomOut").PerformClick();
+        Assert.Equal(form.BackColor.ToArgb(), form.Buffer.GetPixel(cx + 12, cy + 12).ToArgb());
+      }
+    }
+
+    [Fact]
+    public void BlockCacheKeepsUsedLabelsAndDropsUnusedOnesAndAllOnSetRes()
+    {
+      var cache = new BlockCache(new[] { new[] { "a", "b" } }, 24);
+      Bitmap a = cache.getBlock(0, 0), b = cache.getBlock(1, 0);
+      cache.clearUnused();
+      Assert.Same(a, cache.getBlock(0, 0));
+      cache.clearUnused();
+      Assert.NotSame(b, cache.getBlock(1, 0));
+      Assert.Same(a, cache.getBlock(0, 0));
+      cache.setRes(24, 255);
+      Assert.NotSame(a, cache.getBlock(0, 0));
+    }
   }
 }
