@@ -82,6 +82,7 @@ namespace UrbanDeadMap
     private void UrbanDeadForm_ClientSizeChanged(object sender, EventArgs e)
     {
       if (ClientSize.Width == 0 || ClientSize.Height == 0) return;
+      backBuff?.Dispose();
       backBuff = new Bitmap(ClientSize.Width, ClientSize.Height);
       Redraw();
     }
@@ -101,6 +102,13 @@ namespace UrbanDeadMap
     {
       if (mapScale != oldZoom)
       {
+        // The old buffers are released first, each Graphics before its bitmap.
+        gTxt?.Dispose();
+        textBuffer?.Dispose();
+        textFont?.Dispose();
+        gTxt2?.Dispose();
+        textBuffer2?.Dispose();
+        textFont2?.Dispose();
         // The text bitmap matches one on-screen district cell, clamped to 1..512 pixels. At scale
         // 2 it is 128 pixels with a font of 128/12 ≈ 10.7.
         int resolution = (int)Math.Floor(cellSize * mapScale);
@@ -248,6 +256,14 @@ namespace UrbanDeadMap
 			}
 		}
       blockCache.clearUnused();
+      pTcp.Dispose();
+      tcpBrush.Dispose();
+      tcpBrushfire.Dispose();
+      tcpBrushpolice.Dispose();
+      tcpBrushmall.Dispose();
+      tcpBrushhospital.Dispose();
+      tcpBrusharmoury.Dispose();
+      tcpBrushzoo.Dispose();
     }
 
     private void Redraw()
@@ -343,6 +359,9 @@ namespace UrbanDeadMap
 			}
 		}
       //We are done with all the clients now.
+      suburbQuill.Dispose();
+      suburbBrush.Dispose();
+      g.Dispose();
       Graphics realg = CreateGraphics();
       try
       {

@@ -101,8 +101,11 @@ namespace UrbanDeadMap.Tests
     {
       using (var form = new MapForm())
       {
+        var oldText = (Bitmap)form.Field("textBuffer");
         form.Tool("cmdZoomIn").PerformClick();
         Assert.Equal(1.5f, form.MapScale);
+        // The text buffer of the old zoom is released, which a disposed bitmap shows by throwing.
+        Assert.Throws<ArgumentException>(() => oldText.Width);
         form.Tool("cmdZoomOut").PerformClick();
         form.Tool("cmdZoomOut").PerformClick();
         Assert.Equal(1 / 1.5, form.MapScale, 5);
