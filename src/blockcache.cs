@@ -39,9 +39,13 @@ namespace UrbanDeadMap
 		{
 			_textRes = res;
 			_textRect = new RectangleF(0, 0, _textRes, _textRes);
+			_textFont?.Dispose();
+			_blockBrush?.Dispose();
 			_textFont = new Font(FontFamily.GenericSansSerif, _textRes / 12.0f);
 			_blockBrush = new SolidBrush(Color.FromArgb(alpha, Color.Black));
 
+			foreach (Bitmap bitmap in _cache.Values)
+				bitmap.Dispose();
 			_cache.Clear();
 			_wasUsed.Clear();
 		}
@@ -96,6 +100,7 @@ namespace UrbanDeadMap
 				// its flag is reset for the next cycle.
 				if (array.Value == false)
 				{
+					_cache[array.Key].Dispose();
 					_cache.Remove(array.Key);
 					_wasUsed.Remove(array.Key);
 				}

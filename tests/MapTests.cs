@@ -185,7 +185,7 @@ namespace UrbanDeadMap.Tests
     }
 
     [Fact]
-    public void BlockCacheKeepsUsedLabelsAndDropsUnusedOnesAndAllOnSetRes()
+    public void BlockCacheKeepsUsedLabelsAndReleasesUnusedOnesAndAllOnSetRes()
     {
       var cache = new BlockCache(new[] { new[] { "a", "b" } }, 24);
       Bitmap a = cache.getBlock(0, 0), b = cache.getBlock(1, 0);
@@ -193,9 +193,11 @@ namespace UrbanDeadMap.Tests
       Assert.Same(a, cache.getBlock(0, 0));
       cache.clearUnused();
       Assert.NotSame(b, cache.getBlock(1, 0));
+      Assert.Throws<ArgumentException>(() => b.Width);
       Assert.Same(a, cache.getBlock(0, 0));
       cache.setRes(24, 255);
       Assert.NotSame(a, cache.getBlock(0, 0));
+      Assert.Throws<ArgumentException>(() => a.Width);
     }
   }
 }
