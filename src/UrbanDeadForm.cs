@@ -204,15 +204,15 @@ namespace UrbanDeadMap
       float height = (cellSize * mapScale) / 10;
       // Screen position of world origin: the point (mapX, mapY) is kept at the centre of the
       // client area.
-      float emtpyScreenX = ClientSize.Width / 2.0f - mapX * mapScale;
-      float emptyScreenY = ClientSize.Height / 2.0f - mapY * mapScale;
+      float originScreenX = ClientSize.Width / 2.0f - mapX * mapScale;
+      float originScreenY = ClientSize.Height / 2.0f - mapY * mapScale;
 
         for (int i = 0; i < 100; i++)
 		{
 			for (int j = 0; j < 100; j++)
 			{
-				pointLocation.X = i * width + emtpyScreenX;
-				pointLocation.Y = j * height+ emptyScreenY;
+				pointLocation.X = i * width + originScreenX;
+				pointLocation.Y = j * height+ originScreenY;
 				actualBlock.Location = pointLocation;
 				actualBlock.Width = width;
 				actualBlock.Height = height;
@@ -321,8 +321,8 @@ namespace UrbanDeadMap
       //+-------------------------------+-------------------------------+
       float width = cellSize * mapScale;
       float height = cellSize * mapScale;
-      float emtpyScreenX = ClientSize.Width / 2.0f - mapX * mapScale;
-      float emptyScreenY = ClientSize.Height / 2.0f - mapY * mapScale;
+      float originScreenX = ClientSize.Width / 2.0f - mapX * mapScale;
+      float originScreenY = ClientSize.Height / 2.0f - mapY * mapScale;
 
       // Мы ставим textBuffer, потому что он буферизированный и у всех suburb будет одно изображение
       int resolution2 = textBuffer.Width;
@@ -337,8 +337,8 @@ namespace UrbanDeadMap
 		{
 			for (int j = 0; j < 10; j++)
 			{
-				cellLocation.X = i * width + emtpyScreenX;
-				cellLocation.Y = j * height + emptyScreenY;
+				cellLocation.X = i * width + originScreenX;
+				cellLocation.Y = j * height + originScreenY;
 				actualCell.Location = cellLocation;
 				actualCell.Width = width;
 				actualCell.Height = height;
