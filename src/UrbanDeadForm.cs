@@ -183,14 +183,14 @@ namespace UrbanDeadMap
 	/// </summary>
 	private void DrawBlocks(Graphics g, int alpha)
     {
-      Brush tcpBrush = new SolidBrush(Color.FromArgb(alpha, Color.Black));
-      Brush tcpBrushfire = new SolidBrush(Color.FromArgb(alpha, 128, 128, 255));
-      Brush tcpBrushpolice = new SolidBrush(Color.FromArgb(alpha, 255, 128, 128));
-      Brush tcpBrushmall = new SolidBrush(Color.FromArgb(alpha, 192, 192, 192));
-      Brush tcpBrushhospital = new SolidBrush(Color.FromArgb(alpha, Color.Pink));
-      Brush tcpBrusharmoury = new SolidBrush(Color.FromArgb(alpha, 90, 124, 0));
-      Brush tcpBrushzoo = new SolidBrush(Color.FromArgb(alpha, 160, 120, 0));
-      Pen pTcp = new Pen(tcpBrush);
+      Brush blockBrush = new SolidBrush(Color.FromArgb(alpha, Color.Black));
+      Brush fireBrush = new SolidBrush(Color.FromArgb(alpha, 128, 128, 255));
+      Brush policeBrush = new SolidBrush(Color.FromArgb(alpha, 255, 128, 128));
+      Brush mallBrush = new SolidBrush(Color.FromArgb(alpha, 192, 192, 192));
+      Brush hospitalBrush = new SolidBrush(Color.FromArgb(alpha, Color.Pink));
+      Brush armouryBrush = new SolidBrush(Color.FromArgb(alpha, 90, 124, 0));
+      Brush zooBrush = new SolidBrush(Color.FromArgb(alpha, 160, 120, 0));
+      Pen blockPen = new Pen(blockBrush);
 
       //+-------------------------------+
 
@@ -228,42 +228,42 @@ namespace UrbanDeadMap
         //+===========================================================+
         if (blocks[j][i].Contains("Police"))
         {
-          g.FillRectangle(tcpBrushpolice, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
+          g.FillRectangle(policeBrush, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
         }
         else if (blocks[j][i].Contains("Fire"))
         {
-          g.FillRectangle(tcpBrushfire, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
+          g.FillRectangle(fireBrush, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
         }
 			else if (blocks[j][i].Contains("Hospital"))
         {
-          g.FillRectangle(tcpBrushhospital, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
+          g.FillRectangle(hospitalBrush, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
         }
         else if (blocks[j][i].IndexOf("Mall") == (blocks[j][i].Length - 4))
         {
-          g.FillRectangle(tcpBrushmall, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
+          g.FillRectangle(mallBrush, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
         }
         else if (blocks[j][i].Contains("Armoury"))
         {
-          g.FillRectangle(tcpBrusharmoury, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
+          g.FillRectangle(armouryBrush, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
         }
         else if (blocks[j][i].Contains("Zoo"))
         {
-          g.FillRectangle(tcpBrushzoo, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
+          g.FillRectangle(zooBrush, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
         }
         // 3.2 is half a block (6.4/2), so the text buffer is centred on the block.
         g.DrawImageUnscaled(blockCache.getBlock(i, j), (int)(actualBlock.Left + 3.2f * mapScale - resolution / 2), (int)(actualBlock.Top + 3.2f * mapScale - resolution / 2));
-        g.DrawRectangle(pTcp, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
+        g.DrawRectangle(blockPen, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
 			}
 		}
       blockCache.clearUnused();
-      pTcp.Dispose();
-      tcpBrush.Dispose();
-      tcpBrushfire.Dispose();
-      tcpBrushpolice.Dispose();
-      tcpBrushmall.Dispose();
-      tcpBrushhospital.Dispose();
-      tcpBrusharmoury.Dispose();
-      tcpBrushzoo.Dispose();
+      blockPen.Dispose();
+      blockBrush.Dispose();
+      fireBrush.Dispose();
+      policeBrush.Dispose();
+      mallBrush.Dispose();
+      hospitalBrush.Dispose();
+      armouryBrush.Dispose();
+      zooBrush.Dispose();
     }
 
     private void Redraw()
