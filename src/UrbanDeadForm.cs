@@ -197,8 +197,7 @@ namespace UrbanDeadMap
       RectangleF actualBlock = new RectangleF();
       PointF pointLocation = new PointF();
       //+-------------------------------+
-      int resolution = textBuffer2.Width;
-      RectangleF rectangle = new RectangleF(0, 0, resolution, resolution);
+      int resolution2 = textBuffer2.Width;
       //+-------------------------------+
       float width = (cellSize * mapScale) / 10;
       float height = (cellSize * mapScale) / 10;
@@ -251,7 +250,7 @@ namespace UrbanDeadMap
           g.FillRectangle(zooBrush, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
         }
         // 3.2 is half a block (6.4/2), so the text buffer is centred on the block.
-        g.DrawImageUnscaled(blockCache.getBlock(i, j), (int)(actualBlock.Left + 3.2f * mapScale - resolution / 2), (int)(actualBlock.Top + 3.2f * mapScale - resolution / 2));
+        g.DrawImageUnscaled(blockCache.getBlock(i, j), (int)(actualBlock.Left + 3.2f * mapScale - resolution2 / 2), (int)(actualBlock.Top + 3.2f * mapScale - resolution2 / 2));
         g.DrawRectangle(blockPen, actualBlock.Left, actualBlock.Top, actualBlock.Width, actualBlock.Height);
 			}
 		}
@@ -325,8 +324,8 @@ namespace UrbanDeadMap
       float originScreenY = ClientSize.Height / 2.0f - mapY * mapScale;
 
       // Мы ставим textBuffer, потому что он буферизированный и у всех suburb будет одно изображение
-      int resolution2 = textBuffer.Width;
-      RectangleF rectangle = new RectangleF(0, 0, resolution2, resolution2);
+      int resolution = textBuffer.Width;
+      RectangleF rectangle = new RectangleF(0, 0, resolution, resolution);
       // Здесь мы рисуем блоки (буферизированные объекты)
       if (mapScale >= 4)
       {
@@ -354,7 +353,7 @@ namespace UrbanDeadMap
 				gTxt.DrawString(suburb[j][i],
 				textFont, suburbBrush, rectangle, sf);
 				// 32 is half a district cell, which centres the text buffer in the cell.
-				g.DrawImageUnscaled(textBuffer, (int)(actualCell.Left + 32 * mapScale - resolution2 / 2), (int)(actualCell.Top + 32 * mapScale - resolution2 / 2));
+				g.DrawImageUnscaled(textBuffer, (int)(actualCell.Left + 32 * mapScale - resolution / 2), (int)(actualCell.Top + 32 * mapScale - resolution / 2));
 				g.DrawRectangle(suburbQuill, actualCell.Left, actualCell.Top, actualCell.Width, actualCell.Height);
 			}
 		}
