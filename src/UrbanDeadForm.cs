@@ -218,8 +218,7 @@ namespace UrbanDeadMap
 
 				// Blocks fully off-screen are skipped so that only the visible part of the 10,000
 				// cells is rendered.
-				bool result = actualBlock.IntersectsWith(ClientRectangle);
-				if (!result)
+				if (!actualBlock.IntersectsWith(ClientRectangle))
 				{
 					continue;
 				}
@@ -342,8 +341,7 @@ namespace UrbanDeadMap
 				actualCell.Width = width;
 				actualCell.Height = height;
 
-				bool result = actualCell.IntersectsWith(ClientRectangle);
-				if (!result)
+				if (!actualCell.IntersectsWith(ClientRectangle))
 				{
 					continue;//Don't draw the cell because we don't need to!!!
 				}
@@ -361,17 +359,12 @@ namespace UrbanDeadMap
       suburbQuill.Dispose();
       suburbBrush.Dispose();
       g.Dispose();
-      Graphics realg = CreateGraphics();
-      try
+      using (Graphics realg = CreateGraphics())
       {
         // SourceCopy overwrites the window pixels rather than blending, so no stale frame shows
         // through.
         realg.CompositingMode = CompositingMode.SourceCopy;
         realg.DrawImageUnscaled(backBuff, 0, 0);
-      }
-      finally
-      {
-        if (realg != null) ((IDisposable)realg).Dispose();
       }
     }
 
