@@ -94,20 +94,20 @@ namespace UrbanDeadMap
 
 			// The copy is iterated because entries of _wasUsed are removed or changed during the
 			// loop.
-			foreach(KeyValuePair<Point, bool> array in copy)
+			foreach(KeyValuePair<Point, bool> entry in copy)
 			{
 				// An entry is evicted only if it went a whole cycle without getBlock. Otherwise
 				// its flag is reset for the next cycle.
-				if (array.Value == false)
+				if (entry.Value == false)
 				{
-					_cache[array.Key].Dispose();
-					_cache.Remove(array.Key);
-					_wasUsed.Remove(array.Key);
+					_cache[entry.Key].Dispose();
+					_cache.Remove(entry.Key);
+					_wasUsed.Remove(entry.Key);
 				}
 				else
 				{
 					/* Not anymore! */
-					_wasUsed[array.Key] = false;
+					_wasUsed[entry.Key] = false;
 				}
 			}
 		}
